@@ -10,9 +10,9 @@ namespace Sellerix.Protocol.Photon.RequestAndResponse;
 [Preserve]
 public abstract class BasePhotonRequest : IBaseRequest
 {
-    public bool IsValid => true;
+    public virtual bool IsValid => true;
 
-    public string? GetErrorMessage()
+    public virtual string? GetErrorMessage()
     {
         return null;
     }

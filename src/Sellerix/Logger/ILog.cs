@@ -1,0 +1,9 @@
+namespace Sellerix.Logger;
+
+/// <summary>
+/// The host's logger.
+/// </summary>
+public interface ILog
+{
+    void Debug(string message);
+}
