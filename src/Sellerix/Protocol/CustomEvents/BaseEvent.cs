@@ -25,12 +25,9 @@ public abstract class BaseEvent<T, T1, TR1> : BaseEvent, IBaseEvent
     where T1 : struct
     where TR1 : IBaseDTO
 {
-    private byte? _code;
-    private string? _codeName;
-
     protected abstract T1 CodeType { get; }
-    public byte Code => _code ??= Convert.ToByte(CodeType);
-    public string CodeName => _codeName ??= CodeType.ToString()!;
+    public byte Code => Convert.ToByte(CodeType);
+    public string CodeName => CodeType.ToString()!;
 
     protected void LogEvent(T dataContract)
     {

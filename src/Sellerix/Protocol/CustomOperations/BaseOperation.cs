@@ -33,16 +33,13 @@ public abstract class BaseOperation<TRequest, TResponse, TCodeType, TErrorType, 
     where TErrorType : struct
     where TR1 : IBaseDTO
 {
-    private byte? _code;
-    private string? _codeName;
-
     protected abstract TCodeType CodeType { get; }
     /// <summary>
     /// The ReturnCode of a request that is not valid.
     /// </summary>
     protected abstract TErrorType InvalidRequestError { get; }
-    public byte Code => _code ??= Convert.ToByte(CodeType);
-    public string CodeName => _codeName ??= CodeType.ToString()!;
+    public byte Code => Convert.ToByte(CodeType);
+    public string CodeName => CodeType.ToString()!;
 
     protected abstract IOperationResponse ResponseInstance();
 
