@@ -1,5 +1,3 @@
-using Sellerix.Protocol.RequestAndResponse;
-
 namespace Sellerix.Protocol.Photon.Events
 {
     /// <summary>

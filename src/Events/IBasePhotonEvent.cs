@@ -2,7 +2,6 @@ using Photon.SocketServer;
 using System.Collections.Generic;
 using Sellerix.Protocol.RequestAndResponse;
 using Sellerix.Protocol.CustomEvents;
-using Sellerix.Protocol.BaseNetwork;
 using Sellerix.Types.Interfaces;
 
 

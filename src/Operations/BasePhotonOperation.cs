@@ -1,9 +1,6 @@
-using Sellerix.Logger;
-using Sellerix.Protocol.BaseNetwork;
 using Sellerix.Protocol.Photon.RequestAndResponse;
 using System;
 using System.Diagnostics.CodeAnalysis;
-using ExitGames.Diagnostics.Counter;
 using ExitGames.Diagnostics.Monitoring;
 using Sellerix.Protocol.CustomOperations;
 using Sellerix.Protocol.RequestAndResponse;

@@ -1,5 +1,4 @@
 using ExitGames.Diagnostics.Monitoring;
-using Sellerix.Protocol.BaseNetwork;
 using Sellerix.Protocol.CustomOperations;
 using Sellerix.Protocol.Photon.Operations.CustomCounters;
 using Sellerix.Protocol.Photon.RequestAndResponse;

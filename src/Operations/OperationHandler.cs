@@ -1,5 +1,3 @@
-using Sellerix.Protocol.RequestAndResponse;
-using System.Reflection.Emit;
 using Sellerix.Protocol.CustomOperations;
 
 namespace Sellerix.Protocol.Photon.Operations
