@@ -1,7 +1,7 @@
 namespace Sellerix.Protocol.Photon.Helpers;
 
 /// <summary>
-/// Must match the keys hard-coded in CustomPhotonOperation subclasses, 1 and 0.
+/// Parameter keys of the response contract and of the changed-properties DTO.
 /// </summary>
 public static class Constants
 {

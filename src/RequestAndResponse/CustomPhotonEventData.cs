@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Sellerix.Protocol.Photon.Attributes;
 using Sellerix.Protocol.RequestAndResponse;
+using Sellerix.Protocol.Photon.Helpers;
 using Sellerix.Types.Interfaces;
 
 namespace Sellerix.Protocol.Photon.RequestAndResponse;
@@ -42,7 +43,7 @@ public class CustomPhotonEventData : CustomPhotonOperation, IEventData
     /// </summary>
     public void SetParameters<T>(T dataContract) where T : IBaseResponse
     {
-        AddToParameters(dataContract, 1);
+        AddToParameters(dataContract, Constants.ResponseParamKey);
     }
     
     /// <summary>
@@ -50,7 +51,7 @@ public class CustomPhotonEventData : CustomPhotonOperation, IEventData
     /// </summary>
     public void AddToParameters<T>(T dataContract) where T : IBaseDTO
     {
-        AddToParameters(dataContract, 0);
+        AddToParameters(dataContract, Constants.ChangedPropertiesDTOParamKey);
     }
     
     /// <summary>
@@ -60,13 +61,13 @@ public class CustomPhotonEventData : CustomPhotonOperation, IEventData
     [return:MaybeNull]
     public T GetResponseFromParameters<T>() where T : IBaseResponse
     {
-        return GetFromParameters<T>(1);
+        return GetFromParameters<T>(Constants.ResponseParamKey);
     }
 
     [return:MaybeNull]
     public T GetChangedFromParameters<T>() where T : IBaseDTO
     {
-        return GetFromParameters<T>(0);
+        return GetFromParameters<T>(Constants.ChangedPropertiesDTOParamKey);
     }
 
     public byte Code { get => OperationCode; set => OperationCode = value; }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Sellerix.Protocol.RequestAndResponse;
+using Sellerix.Protocol.Photon.Helpers;
 
 namespace Sellerix.Protocol.Photon.RequestAndResponse;
 
@@ -30,13 +31,13 @@ public class CustomPhotonOperationRequest<TRequest> : CustomPhotonOperation wher
 
     public void SetParameters(TRequest dataContract)
     {
-        AddToParameters(dataContract, 1);
+        AddToParameters(dataContract, Constants.ResponseParamKey);
     }
     
     [return:MaybeNull]
     public TRequest GetResponseFromParameters()
     {
-        return GetFromParameters<TRequest>(1);
+        return GetFromParameters<TRequest>(Constants.ResponseParamKey);
     }
     
     /// <summary>

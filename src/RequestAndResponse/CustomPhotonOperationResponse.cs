@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using Sellerix.Protocol.Photon.Attributes;
 using Sellerix.Protocol.RequestAndResponse;
+using Sellerix.Protocol.Photon.Helpers;
 using Sellerix.Types.Interfaces;
 
 namespace Sellerix.Protocol.Photon.RequestAndResponse;
@@ -63,7 +64,7 @@ public class CustomPhotonOperationResponse : CustomPhotonOperation, IOperationRe
     /// </summary>
     public void SetParameters<T>(T dataContract) where T : IBaseResponse
     {
-        AddToParameters(dataContract, 1);
+        AddToParameters(dataContract, Constants.ResponseParamKey);
     }
     
     /// <summary>
@@ -71,19 +72,19 @@ public class CustomPhotonOperationResponse : CustomPhotonOperation, IOperationRe
     /// </summary>
     public void AddToParameters<T>(T dataContract) where T : IBaseDTO
     {
-        AddToParameters(dataContract, 0);
+        AddToParameters(dataContract, Constants.ChangedPropertiesDTOParamKey);
     }
 
     [return:MaybeNull]
     public T GetResponseFromParameters<T>() where T : IBaseResponse
     {
-        return GetFromParameters<T>(1);
+        return GetFromParameters<T>(Constants.ResponseParamKey);
     }
 
     [return:MaybeNull]
     public T GetChangedFromParameters<T>() where T : IBaseDTO
     {
-        return GetFromParameters<T>(0);
+        return GetFromParameters<T>(Constants.ChangedPropertiesDTOParamKey);
     }
 
     public override string ToString()
