@@ -29,7 +29,7 @@ namespace Sellerix.Protocol.Photon.RequestAndResponse
         public CustomPhotonOperationRequest(byte operationCode, Dictionary<byte, object> parameters)
             : base(operationCode, parameters) { }
 
-        #region Implementation of IOperationDTO
+        #region Request and changed-properties parameters
 
         /// <summary>
         /// The request contract shares the Response slot with what GetResponseFromParameters reads
